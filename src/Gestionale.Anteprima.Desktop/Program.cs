@@ -3,7 +3,6 @@ using System;
 using Avalonia.Controls.ApplicationLifetimes;
 using System.Linq;
 using System.IO;
-using Gestionale.Anteprima.Desktop;
 
 namespace Gestionale.Anteprima.Desktop;
 
